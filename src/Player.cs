@@ -43,8 +43,8 @@ namespace FortniteDemoObserver
 
             // A missing key gives 0 here, and a non-numeric value throws FormatException, which
             // escapes the constructor.
-            ScreenWidth = Convert.ToInt32(iniFile.IniReadValue("/Script/FortniteGame.FortGameUserSettings", "ResolutionSizeX")); ;
-            ScreenHeight = Convert.ToInt32(iniFile.IniReadValue("/Script/FortniteGame.FortGameUserSettings", "ResolutionSizeY")); ;
+            ScreenWidth = Convert.ToInt32(iniFile.IniReadValue("/Script/FortniteGame.FortGameUserSettings", "ResolutionSizeX"));
+            ScreenHeight = Convert.ToInt32(iniFile.IniReadValue("/Script/FortniteGame.FortGameUserSettings", "ResolutionSizeY"));
 
             // Integer division keeps the target on a whole pixel, e.g. a width of 1920 gives 960.
             TargetWidthPixel = ScreenWidth / 2;
