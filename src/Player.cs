@@ -18,7 +18,7 @@ namespace FortniteDemoObserver
         public Size ScreenSize;
 
         
-        public bool IsPlayerSingedForTournament = false;
+        public bool IsPlayerSignedForTournament = false;
 
         public string State = "";
         public string Code;
